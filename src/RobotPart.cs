@@ -1,0 +1,8 @@
+namespace Telbezo.Palplus.Base {
+	public enum RobotPart {
+		None,
+		Head,
+		Tool,
+		ToolTip,
+	}
+}
