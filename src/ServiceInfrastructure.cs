@@ -116,7 +116,7 @@ namespace Telbezo.Palplus.Base
 		{
 			// Reverse registration order, so a service registered after another is stopped before
 			// it.
-			foreach (var application in applicationServices.Reverse())
+			foreach (var application in Enumerable.Reverse(applicationServices))
 			{
 				Stop(application);
 			}

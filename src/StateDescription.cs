@@ -130,10 +130,10 @@ namespace Telbezo.Palplus.Base
 		{
 			get
 			{
-				// Priority order is offline, error, teaching, backup/restore, then a running
-				// activity. For example, Offline with Error pending gives YellowBlinking, not
+				// Priority order is off, error, teaching, backup/restore, then a running
+				// activity. For example, Off with Error pending gives YellowBlinking, not
 				// YellowPermanent.
-				if (machineOperationState == MachineOperationState.Offline)
+				if (machineOperationState == MachineOperationState.Off)
 				{
 					return IndicatorState.YellowBlinking;
 				}

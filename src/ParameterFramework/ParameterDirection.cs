@@ -1,0 +1,11 @@
+namespace Telbezo.Palplus.Base.ParameterFramework
+{
+	/// <summary>
+	/// Whether a parameter is passed in or handed out.
+	/// </summary>
+	public enum ParameterDirection
+	{
+		In,
+		Out,
+	}
+}
