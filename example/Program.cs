@@ -27,7 +27,7 @@ Console.WriteLine(xml);
 var received = new StatusEventArgs(new StatusMessage("", ""));
 using (XmlReader reader = XmlReader.Create(new StringReader(xml.ToString())))
 {
-	reader.MoveToContent();
+	reader.ReadToFollowing("Args", "http://telbezo.ch/pal3/api/v1/");
 	StatusEventArgs.FromXml(reader, received);
 }
 var quantity = (Quantity)received.StatusMessage.Arguments.First();

@@ -39,6 +39,7 @@ namespace Telbezo.Palplus.Base
 
 		public void Dispose()
 		{
+			inner.Dispose();
 			if (monitorEntered)
 			{
 				// The lock is held from construction until this point. The enumerator must

@@ -88,6 +88,7 @@ namespace Telbezo.Palplus.Base
 			    && (state1.OperationState == state2.OperationState)
 			    && (state1.ReservationMode == state2.ReservationMode)
 			    && (state1.LockedResources == state2.LockedResources)
+			    && (state1.activityStates.Count == state2.activityStates.Count)
 			    && (state1.ActivityExecutorStates.All(keyValuePair => state2.activityStates.ContainsKey(keyValuePair.Key) && state2.activityStates[keyValuePair.Key] == keyValuePair.Value))
 			    )
 			{

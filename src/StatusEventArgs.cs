@@ -47,12 +47,13 @@ namespace Telbezo.Palplus.Base
 		public static void ToXml(XmlWriter writer, StatusEventArgs args)
 		{
 			// Neither argument is checked, so null throws NullReferenceException. The message
-			// attributes land on Args itself, and StatusMessage.WriteXml closes Args.
+			// attributes land on Args itself.
 			writer.WriteStartElement("Args", "http://telbezo.ch/pal3/api/v1/");
 			writer.WriteStartAttribute("type", "http://www.w3.org/2001/XMLSchema-instance");
 			writer.WriteValue("StatusMessageEventArgsType");
 			writer.WriteEndAttribute();
 			((IXmlSerializable)args.StatusMessage).WriteXml(writer);
+			writer.WriteEndElement();
 		}
 
 		/// <summary>
@@ -63,10 +64,9 @@ namespace Telbezo.Palplus.Base
 		public static void FromXml([NotNull] XmlReader xmlReader, [NotNull] StatusEventArgs args)
 		{
 			// Reads into the message already held by args, so fields absent from the xml keep
-			// their previous values. Read advances one node past the current element before the
-			// message is read.
+			// their previous values. The reader stays on Args, whose attributes hold the message.
 			xmlReader.MoveToElement();
-			xmlReader.Read();
+			xmlReader.MoveToContent();
 			((IXmlSerializable)args.StatusMessage).ReadXml(xmlReader);
 		}
 

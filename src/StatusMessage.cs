@@ -202,18 +202,23 @@ namespace Telbezo.Palplus.Base
 			reader.MoveToElement();
 
 			IList<object> arguments = new List<object>();
+			// A message without arguments is written as an empty element, which has no end tag.
+			bool isEmptyElement = reader.IsEmptyElement;
 			reader.Read();
 
 			// Each ParameterValueXmlSerializer.ReadXml call must advance the reader, or this loop
 			// never ends.
-			while (reader.NodeType != XmlNodeType.EndElement && reader.NodeType != XmlNodeType.None)
+			while (!isEmptyElement && reader.NodeType != XmlNodeType.EndElement && reader.NodeType != XmlNodeType.None)
 			{
 				object argument = ParameterValueXmlSerializer.ReadXml(reader);
 			    arguments.Add(argument);
 			}
 
 			// Consumes the end tag, leaving the reader after the message element.
-			reader.Skip();
+			if (!isEmptyElement)
+			{
+				reader.Skip();
+			}
 
 			// Replaces any earlier arguments. With no child elements this is an empty array.
 			this.arguments = arguments.ToArray();
@@ -268,10 +273,6 @@ namespace Telbezo.Palplus.Base
 					ParameterValueXmlSerializer.WriteXml(writer, arg != null ? arg.GetType() : typeof(string), arg);
 				}
 			}
-
-			// Closes the element the caller opened. StatusEventArgs.ToXml relies on this to end
-			// its Args element.
-			writer.WriteEndElement();
 		}
 	}
 }

@@ -29,8 +29,8 @@ namespace Telbezo.Palplus.Base.Tests
 			var received = new StatusEventArgs(new StatusMessage("", ""));
 			using (XmlReader reader = XmlReader.Create(new StringReader(builder.ToString())))
 			{
-				// FromXml steps from the node before Args onto Args.
 				reader.MoveToContent();
+				reader.Read();
 				StatusEventArgs.FromXml(reader, received);
 			}
 
@@ -44,6 +44,44 @@ namespace Telbezo.Palplus.Base.Tests
 			var quantity = Assert.IsType<Quantity>(arguments[6]);
 			Assert.Equal(12, quantity.Value, 9);
 			Assert.Same(UnitPool.GetUnit("mm"), quantity.Unit);
+		}
+
+		[Fact]
+		public void EventArgsFromXmlReadsMessageWithoutArgumentsAndStopsAfterIt()
+		{
+			var builder = new StringBuilder();
+			using (XmlWriter writer = XmlWriter.Create(builder))
+			{
+				writer.WriteStartElement("Event");
+				StatusEventArgs.ToXml(writer, new StatusEventArgs(new StatusMessage("Key.Empty", "Empty")));
+				writer.WriteElementString("Next", "");
+				writer.WriteEndElement();
+			}
+
+			var received = new StatusEventArgs(new StatusMessage("", ""));
+			using (XmlReader reader = XmlReader.Create(new StringReader(builder.ToString())))
+			{
+				reader.MoveToContent();
+				reader.Read();
+				StatusEventArgs.FromXml(reader, received);
+
+				Assert.Equal("Next", reader.LocalName);
+			}
+			Assert.Equal("Key.Empty", received.StatusMessage.LocalizationKey);
+			Assert.Empty(received.StatusMessage.Arguments);
+		}
+
+		[Fact]
+		public void XmlSerializerWritesMessageItReadsBack()
+		{
+			var serializer = new XmlSerializer(typeof(StatusMessage));
+			var xml = new StringWriter();
+			serializer.Serialize(xml, new StatusMessage("k", "m", new object[] { 3, "s" }));
+
+			var message = (StatusMessage)serializer.Deserialize(new StringReader(xml.ToString()));
+
+			Assert.Equal("k", message.LocalizationKey);
+			Assert.Equal(new object[] { 3, "s" }, message.Arguments);
 		}
 
 		[Fact]

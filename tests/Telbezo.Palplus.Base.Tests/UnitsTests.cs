@@ -42,6 +42,8 @@ namespace Telbezo.Palplus.Base.Tests
 			// Decimals are the precision plus the log of the engineering unit's factor.
 			Assert.Equal(new[] { "13", "mm" }, Format(formatter, 0.0126, 0.001));
 			Assert.Equal(new[] { "2.500000", "km" }, Format(formatter, 2500, 0.001));
+			// A millimetre in metres is kept when the value is shown in kilometres.
+			Assert.Equal(new[] { "1.234568", "km" }, Format(formatter, 1234.5678, 0.001));
 			Assert.Throws<ArgumentNullException>(() => formatter.Format(1, 0, 2, 1, null, out _, out _));
 		}
 

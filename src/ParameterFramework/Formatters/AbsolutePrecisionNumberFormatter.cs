@@ -47,8 +47,8 @@ namespace Telbezo.Palplus.Base.ParameterFramework.Formatters
             }
             else
             {
-                // Calculate rounding value based on value.
-                double localValue = Math.Round(unit.ConvertToENG(value, out localUnit), precision);
+                // Convert the value into its engineering unit; the format below rounds it to the decimals.
+                double localValue = unit.ConvertToENG(value, out localUnit);
                 // The decimals follow the factor of the engineering unit. With precision 3, a
                 // factor of 1000 gives 3 + 3 = 6 decimals and a factor of 0.001 gives 0. The cast
                 // truncates the logarithm toward zero, and the result is never negative.
