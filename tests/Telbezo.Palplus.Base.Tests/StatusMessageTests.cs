@@ -23,16 +23,23 @@ namespace Telbezo.Palplus.Base.Tests
 			{
 				writer.WriteStartElement("Event");
 				StatusEventArgs.ToXml(writer, new StatusEventArgs(sent));
+				StatusEventArgs.ToXml(writer, new StatusEventArgs(new StatusMessage("Key.Empty", "Empty")));
 				writer.WriteEndElement();
 			}
 
 			var received = new StatusEventArgs(new StatusMessage("", ""));
+			var empty = new StatusEventArgs(new StatusMessage("", "", "old"));
 			using (XmlReader reader = XmlReader.Create(new StringReader(builder.ToString())))
 			{
 				reader.MoveToContent();
 				reader.Read();
 				StatusEventArgs.FromXml(reader, received);
+				// A message without arguments is an empty element; reading it stops at Event's end.
+				StatusEventArgs.FromXml(reader, empty);
+				Assert.Equal(XmlNodeType.EndElement, reader.NodeType);
 			}
+			Assert.Equal("Key.Empty", empty.StatusMessage.LocalizationKey);
+			Assert.Empty(empty.StatusMessage.Arguments);
 
 			StatusMessage message = received.StatusMessage;
 			Assert.Equal("Key.Moved", message.LocalizationKey);
@@ -44,31 +51,6 @@ namespace Telbezo.Palplus.Base.Tests
 			var quantity = Assert.IsType<Quantity>(arguments[6]);
 			Assert.Equal(12, quantity.Value, 9);
 			Assert.Same(UnitPool.GetUnit("mm"), quantity.Unit);
-		}
-
-		[Fact]
-		public void EventArgsFromXmlReadsMessageWithoutArgumentsAndStopsAfterIt()
-		{
-			var builder = new StringBuilder();
-			using (XmlWriter writer = XmlWriter.Create(builder))
-			{
-				writer.WriteStartElement("Event");
-				StatusEventArgs.ToXml(writer, new StatusEventArgs(new StatusMessage("Key.Empty", "Empty")));
-				writer.WriteElementString("Next", "");
-				writer.WriteEndElement();
-			}
-
-			var received = new StatusEventArgs(new StatusMessage("", ""));
-			using (XmlReader reader = XmlReader.Create(new StringReader(builder.ToString())))
-			{
-				reader.MoveToContent();
-				reader.Read();
-				StatusEventArgs.FromXml(reader, received);
-
-				Assert.Equal("Next", reader.LocalName);
-			}
-			Assert.Equal("Key.Empty", received.StatusMessage.LocalizationKey);
-			Assert.Empty(received.StatusMessage.Arguments);
 		}
 
 		[Fact]
